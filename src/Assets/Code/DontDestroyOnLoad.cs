@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class DontDestroyOnLoad : MonoBehaviour
+{
+
+    void Start()
+    {
+        DontDestroyOnLoad(this.gameObject);
+    }
+}

@@ -71,6 +71,13 @@ public class GameTests
         Assert.False(basic.isAIActive);
         Assert.Equal(90f, scene.basic.transform.eulerAngles.z, 0.5f);
         Assert.Equal(90f, sprite.eulerAngles.z, 0.5f);
+        // Out of range they stand still and fire nothing; back in range they start again
+        Vector3 tank = scene.tank.transform.position;
+        Frames(120);
+        Assert.Equal(tank, scene.tank.transform.position);
+        Assert.DoesNotContain(Engine.objects, o => o.name.StartsWith("EnemyBullet"));
+        scene.player.transform.position = new Vector3();
+        Assert.InRange(FramesUntilFound("EnemyBullet(Clone)"), 17, 43);
     }
 
     [Fact]
@@ -148,6 +155,21 @@ public class GameTests
             Assert.Matches("^(" + slots[i] + ")$", SceneManager.GetSceneAt(i).name);
         }
         Assert.NotNull(GameObject.Find("Player Mask"));
+    }
+
+    [Fact]
+    public void StyleBCanPickEveryStepAndRoomChunk()
+    {
+        ExampleScene scene = ExampleScene.Build("", 1);
+        GameManager manager = scene.manager.GetComponent<GameManager>();
+        for (int i = 0; i < 200; i++)
+        {
+            manager.SlotStep1Loaded = manager.SlotStep2Loaded = manager.SlotStep3Loaded = false;
+            manager.SlotR1Loaded = manager.SlotR2Loaded = manager.SlotR3Loaded = false;
+            manager.LoadChunksStyleB();
+        }
+        HashSet<string> loaded = Enumerable.Range(0, SceneManager.sceneCount).Select(i => SceneManager.GetSceneAt(i).name).ToHashSet();
+        Assert.Subset(loaded, new HashSet<string> { "N3C", "Z3C", "X3C", "LSA1", "LTA1", "LTB1", "LCCT1" });
     }
 
     [Fact]

@@ -136,6 +136,12 @@ namespace UnityEngine
             Engine.Resume(new Engine.Routine { owner = this, routine = routine });
         }
 
+        // Ends every coroutine that this script started
+        public void StopAllCoroutines()
+        {
+            Engine.routines.RemoveAll(r => r.owner == this);
+        }
+
         // Calls the named method, public or private, after that much game time
         public void Invoke(string methodName, float time)
         {

@@ -85,11 +85,14 @@ public class EnemyScript : MonoBehaviour
         //If the player is within distance of the object, activate its behavior
         if (Vector2.Distance(playerObject.transform.position, transform.position) < 5f)
         {
-            isAIActive = true;
+            activateBehavior();
         }
         else
         {
+            //Out of range: stop the behavior and stand still
             isAIActive = false;
+            StopAllCoroutines();
+            EnemyRigidbody.velocity = Vector3.zero;
         }
 
         //If the objects gets to 0 hp, Destroy it

@@ -320,7 +320,7 @@ public class GameManager : MonoBehaviour
     {
         if (SlotStep1Loaded == false)
         {
-            switch (Random.Range(1, 9))
+            switch (Random.Range(1, 10))
             {
                 case 1:
                     loadSceneWithName("N1A");
@@ -378,7 +378,7 @@ public class GameManager : MonoBehaviour
 
         if (SlotStep2Loaded == false)
         {
-            switch (Random.Range(1, 9))
+            switch (Random.Range(1, 10))
             {
                 case 1:
                     loadSceneWithName("Z1A");
@@ -436,7 +436,7 @@ public class GameManager : MonoBehaviour
 
         if (SlotStep3Loaded == false)
         {
-            switch (Random.Range(1, 9))
+            switch (Random.Range(1, 10))
             {
                 case 1:
                     loadSceneWithName("X1A");
@@ -494,7 +494,7 @@ public class GameManager : MonoBehaviour
 
         if (SlotR1Loaded == false)
         {
-            switch (Random.Range(1, PARTJ))
+            switch (Random.Range(1, PARTK + 1))
             {
                 case 1:
                     loadSceneWithName("LCA1");
@@ -569,7 +569,7 @@ public class GameManager : MonoBehaviour
 
         if (SlotR2Loaded == false)
         {
-            switch (Random.Range(1, PARTK))
+            switch (Random.Range(1, PARTK + 1))
             {
                 case 1:
                     loadSceneWithName("LCB1");
@@ -644,7 +644,7 @@ public class GameManager : MonoBehaviour
 
         if (SlotR3Loaded == false)
         {
-            switch (Random.Range(1, PARTK))
+            switch (Random.Range(1, PARTK + 1))
             {
                 case 1:
                     loadSceneWithName("LCC1");

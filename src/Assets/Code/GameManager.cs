@@ -188,27 +188,27 @@ public class GameManager : MonoBehaviour
         {
             switch (Random.Range(1, 6))
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("PartNC1");
 
                     break;
 
-                case 2:
+                case PARTB:
                     loadSceneWithName("PartNC2");
 
                     break;
 
-                case 3:
+                case PARTC:
                     loadSceneWithName("PartNC3");
 
                     break;
 
-                case 4:
+                case PARTD:
                     loadSceneWithName("PartNT");
 
                     break;
 
-                case 5:
+                case PARTE:
                     loadSceneWithName("PartNShop");
 
                     break;
@@ -221,27 +221,27 @@ public class GameManager : MonoBehaviour
         {
             switch (Random.Range(1, 6))
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("PartSC1");
 
                     break;
 
-                case 2:
+                case PARTB:
                     loadSceneWithName("PartSC2");
 
                     break;
 
-                case 3:
+                case PARTC:
                     loadSceneWithName("PartSC3");
 
                     break;
 
-                case 4:
+                case PARTD:
                     loadSceneWithName("PartST");
 
                     break;
 
-                case 5:
+                case PARTE:
                     loadSceneWithName("PartSShop");
 
                     break;
@@ -254,27 +254,27 @@ public class GameManager : MonoBehaviour
         {
             switch (Random.Range(1, 6))
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("PartEC1");
 
                     break;
 
-                case 2:
+                case PARTB:
                     loadSceneWithName("PartEC2");
 
                     break;
 
-                case 3:
+                case PARTC:
                     loadSceneWithName("PartEC3");
 
                     break;
 
-                case 4:
+                case PARTD:
                     loadSceneWithName("PartET");
 
                     break;
 
-                case 5:
+                case PARTE:
                     loadSceneWithName("PartEShop");
 
                     break;
@@ -287,27 +287,27 @@ public class GameManager : MonoBehaviour
         {
             switch (Random.Range(1, 6))
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("PartWC1");
 
                     break;
 
-                case 2:
+                case PARTB:
                     loadSceneWithName("PartWC2");
 
                     break;
 
-                case 3:
+                case PARTC:
                     loadSceneWithName("PartWC3");
 
                     break;
 
-                case 4:
+                case PARTD:
                     loadSceneWithName("PartWT");
 
                     break;
 
-                case 5:
+                case PARTE:
                     loadSceneWithName("PartWShop");
 
                     break;
@@ -320,54 +320,54 @@ public class GameManager : MonoBehaviour
     {
         if (SlotStep1Loaded == false)
         {
-            switch (Random.Range(1, 10))
+            switch (Random.Range(1, PARTI + 1))
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("N1A");
                     SlotStep1Loaded = true;
 
                     break;
-                case 2:
+                case PARTB:
                     loadSceneWithName("N1B");
                     SlotStep1Loaded = true;
 
                     break;
 
-                case 3:
+                case PARTC:
                     loadSceneWithName("N1C");
                     SlotStep1Loaded = true;
 
                     break;
 
-                case 4:
+                case PARTD:
                     loadSceneWithName("N2A");
                     SlotStep1Loaded = true;
 
                     break;
 
-                case 5:
+                case PARTE:
                     loadSceneWithName("N2B");
                     SlotStep1Loaded = true;
 
                     break;
-                case 6:
+                case PARTF:
                     loadSceneWithName("N2C");
                     SlotStep1Loaded = true;
 
                     break;
-                case 7:
+                case PARTG:
                     loadSceneWithName("N3A");
                     SlotStep1Loaded = true;
 
                     break;
 
-                case 8:
+                case PARTH:
                     loadSceneWithName("N3B");
                     SlotStep1Loaded = true;
 
                     break;
 
-                case 9:
+                case PARTI:
                     loadSceneWithName("N3C");
                     SlotStep1Loaded = true;
 
@@ -378,54 +378,54 @@ public class GameManager : MonoBehaviour
 
         if (SlotStep2Loaded == false)
         {
-            switch (Random.Range(1, 10))
+            switch (Random.Range(1, PARTI + 1))
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("Z1A");
                     SlotStep2Loaded = true;
 
                     break;
-                case 2:
+                case PARTB:
                     loadSceneWithName("Z1B");
                     SlotStep2Loaded = true;
 
                     break;
 
-                case 3:
+                case PARTC:
                     loadSceneWithName("Z1C");
                     SlotStep2Loaded = true;
 
                     break;
 
-                case 4:
+                case PARTD:
                     loadSceneWithName("Z2A");
                     SlotStep2Loaded = true;
 
                     break;
 
-                case 5:
+                case PARTE:
                     loadSceneWithName("Z2B");
                     SlotStep2Loaded = true;
 
                     break;
-                case 6:
+                case PARTF:
                     loadSceneWithName("Z2C");
                     SlotStep2Loaded = true;
 
                     break;
-                case 7:
+                case PARTG:
                     loadSceneWithName("Z3A");
                     SlotStep2Loaded = true;
 
                     break;
 
-                case 8:
+                case PARTH:
                     loadSceneWithName("Z3B");
                     SlotStep2Loaded = true;
 
                     break;
 
-                case 9:
+                case PARTI:
                     loadSceneWithName("Z3C");
                     SlotStep2Loaded = true;
 
@@ -436,54 +436,54 @@ public class GameManager : MonoBehaviour
 
         if (SlotStep3Loaded == false)
         {
-            switch (Random.Range(1, 10))
+            switch (Random.Range(1, PARTI + 1))
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("X1A");
                     SlotStep3Loaded = true;
 
                     break;
-                case 2:
+                case PARTB:
                     loadSceneWithName("X1B");
                     SlotStep3Loaded = true;
 
                     break;
 
-                case 3:
+                case PARTC:
                     loadSceneWithName("X1C");
                     SlotStep3Loaded = true;
 
                     break;
 
-                case 4:
+                case PARTD:
                     loadSceneWithName("X2A");
                     SlotStep3Loaded = true;
 
                     break;
 
-                case 5:
+                case PARTE:
                     loadSceneWithName("X2B");
                     SlotStep3Loaded = true;
 
                     break;
-                case 6:
+                case PARTF:
                     loadSceneWithName("X2C");
                     SlotStep3Loaded = true;
 
                     break;
-                case 7:
+                case PARTG:
                     loadSceneWithName("X3A");
                     SlotStep3Loaded = true;
 
                     break;
 
-                case 8:
+                case PARTH:
                     loadSceneWithName("X3B");
                     SlotStep3Loaded = true;
 
                     break;
 
-                case 9:
+                case PARTI:
                     loadSceneWithName("X3C");
                     SlotStep3Loaded = true;
 
@@ -496,68 +496,68 @@ public class GameManager : MonoBehaviour
         {
             switch (Random.Range(1, PARTK + 1))
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("LCA1");
                     SlotR1Loaded = true;
 
                     break;
 
-                case 2:
+                case PARTB:
                     loadSceneWithName("LCA2");
                     SlotR1Loaded = true;
 
                     break;
 
-                case 3:
+                case PARTC:
                     loadSceneWithName("LCA3");
                     SlotR1Loaded = true;
 
                     break;
 
-                case 4:
+                case PARTD:
                     loadSceneWithName("LCA3");
                     SlotR1Loaded = true;
 
                     break;
 
-                case 5:
+                case PARTE:
                     loadSceneWithName("LCA4");
                     SlotR1Loaded = true;
 
                     break;
 
-                case 6:
+                case PARTF:
                     loadSceneWithName("LCA5");
                     SlotR1Loaded = true;
 
                     break;
 
-                case 7:
+                case PARTG:
                     loadSceneWithName("LCA6");
                     SlotR1Loaded = true;
 
                     break;
 
-                case 8:
+                case PARTH:
                     loadSceneWithName("LCA7");
                     SlotR1Loaded = true;
 
                     break;
 
-                case 9:
+                case PARTI:
                     loadSceneWithName("LCA8");
                     SlotR1Loaded = true;
 
                     break;
 
-                case 10:
+                case PARTJ:
                     loadSceneWithName("LSA1");
                     SlotR1Loaded = true;
 
                     break;
 
 
-                case 11:
+                case PARTK:
                     loadSceneWithName("LTA1");
                     SlotR1Loaded = true;
 
@@ -571,68 +571,68 @@ public class GameManager : MonoBehaviour
         {
             switch (Random.Range(1, PARTK + 1))
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("LCB1");
                     SlotR2Loaded = true;
 
                     break;
 
-                case 2:
+                case PARTB:
                     loadSceneWithName("LCB2");
                     SlotR2Loaded = true;
 
                     break;
 
-                case 3:
+                case PARTC:
                     loadSceneWithName("LCB3");
                     SlotR2Loaded = true;
 
                     break;
 
-                case 4:
+                case PARTD:
                     loadSceneWithName("LCB3");
                     SlotR2Loaded = true;
 
                     break;
 
-                case 5:
+                case PARTE:
                     loadSceneWithName("LCB4");
                     SlotR2Loaded = true;
 
                     break;
 
-                case 6:
+                case PARTF:
                     loadSceneWithName("LCB5");
                     SlotR2Loaded = true;
 
                     break;
 
-                case 7:
+                case PARTG:
                     loadSceneWithName("LCB6");
                     SlotR2Loaded = true;
 
                     break;
 
-                case 8:
+                case PARTH:
                     loadSceneWithName("LCB7");
                     SlotR2Loaded = true;
 
                     break;
 
-                case 9:
+                case PARTI:
                     loadSceneWithName("LCB8");
                     SlotR2Loaded = true;
 
                     break;
 
-                case 10:
+                case PARTJ:
                     loadSceneWithName("LSB1");
                     SlotR2Loaded = true;
 
                     break;
 
 
-                case 11:
+                case PARTK:
                     loadSceneWithName("LTB1");
                     SlotR2Loaded = true;
 
@@ -646,68 +646,68 @@ public class GameManager : MonoBehaviour
         {
             switch (Random.Range(1, PARTK + 1))
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("LCC1");
                     SlotR3Loaded = true;
 
                     break;
 
-                case 2:
+                case PARTB:
                     loadSceneWithName("LCC2");
                     SlotR3Loaded = true;
 
                     break;
 
-                case 3:
+                case PARTC:
                     loadSceneWithName("LCC3");
                     SlotR3Loaded = true;
 
                     break;
 
-                case 4:
+                case PARTD:
                     loadSceneWithName("LCC3");
                     SlotR3Loaded = true;
 
                     break;
 
-                case 5:
+                case PARTE:
                     loadSceneWithName("LCC4");
                     SlotR3Loaded = true;
 
                     break;
 
-                case 6:
+                case PARTF:
                     loadSceneWithName("LCC5");
                     SlotR3Loaded = true;
 
                     break;
 
-                case 7:
+                case PARTG:
                     loadSceneWithName("LCC6");
                     SlotR3Loaded = true;
 
                     break;
 
-                case 8:
+                case PARTH:
                     loadSceneWithName("LCC7");
                     SlotR3Loaded = true;
 
                     break;
 
-                case 9:
+                case PARTI:
                     loadSceneWithName("LCC8");
                     SlotR3Loaded = true;
 
                     break;
 
-                case 10:
+                case PARTJ:
                     loadSceneWithName("LCCS1");
                     SlotR3Loaded = true;
 
                     break;
 
 
-                case 11:
+                case PARTK:
                     loadSceneWithName("LCCT1");
                     SlotR3Loaded = true;
 
@@ -728,13 +728,13 @@ public class GameManager : MonoBehaviour
         {
             switch (Random.Range(1, 3))
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("Row1Large1");
                     SlotR1Loaded = true;
 
                     break;
 
-                case 2:
+                case PARTB:
                     loadSceneWithName("Row1Small1");
                     SlotR1Loaded = true;
 
@@ -752,13 +752,13 @@ public class GameManager : MonoBehaviour
         {
             switch (Random.Range(1, 3))
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("Row1Large2");
                     SlotR2Loaded = true;
 
                     break;
 
-                case 2:
+                case PARTB:
                     loadSceneWithName("Row1Small2");
                     SlotR2Loaded = true;
 
@@ -776,13 +776,13 @@ public class GameManager : MonoBehaviour
         {
             switch (Random.Range(1, 3))
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("Row1Large3");
                     SlotR3Loaded = true;
 
                     break;
 
-                case 2:
+                case PARTB:
                     loadSceneWithName("Row1Small3");
                     SlotR3Loaded = true;
 
@@ -800,13 +800,13 @@ public class GameManager : MonoBehaviour
         {
             switch (Random.Range(1, 3))
             {
-                case 1:
+                case PARTA:
                     loadSceneWithName("Row1Large4");
                     SlotR4Loaded = true;
 
                     break;
 
-                case 2:
+                case PARTB:
                     loadSceneWithName("Row1Small4");
                     SlotR4Loaded = true;
 
